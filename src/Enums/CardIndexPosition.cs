@@ -1,0 +1,12 @@
+namespace Sage.PL.App.Interfaces.Enums
+{
+    public enum CardIndexPosition
+    {
+        Unknown,
+        Hidden,
+        First,
+        Last,
+        Inner,
+        Outer
+    }
+}

@@ -1,0 +1,10 @@
+namespace Sage.PL.App.Interfaces.Enums
+{
+    public enum SelectionStatus
+    {
+        None,
+        Current,
+        Subset,
+        All
+    }
+}

@@ -1,0 +1,8 @@
+namespace Sage.PL.App.Interfaces.Enums
+{
+    public enum ShellRegion
+    {
+        MainRegion,
+        MenuCardIndex
+    }
+}

@@ -1,0 +1,9 @@
+namespace Sage.PL.App.Interfaces.Enums
+{
+    public enum StatusCategory
+    {
+        Success,
+        Warning,
+        Error
+    }
+}

@@ -1,0 +1,9 @@
+using System.ComponentModel;
+
+namespace Sage.PL.App.Interfaces
+{
+    public interface IAppStateManager : INotifyPropertyChanged
+    {
+        string AppState { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Sage.PL.App.Interfaces
+{
+    public interface IClosingFrame
+    {
+        void ClosingFrame();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Sage.PL.App.Interfaces
+{
+    public interface IHasControlParams
+    {
+        ControlParams ControlParams { get; }
+    }
+}

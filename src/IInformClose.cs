@@ -1,0 +1,4 @@
+namespace Sage.PL.App.Interfaces
+{
+    public interface IInformClose { bool CanClose(); }
+}

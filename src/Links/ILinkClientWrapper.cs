@@ -1,0 +1,9 @@
+using System;
+
+namespace Sage.PL.App.Interfaces.Links
+{
+    public interface ILinkClientWrapper
+    {
+        IntPtr GetClient();
+    }
+}

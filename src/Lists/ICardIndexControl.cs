@@ -1,0 +1,7 @@
+namespace Sage.PL.App.Interfaces.Lists
+{
+    public interface ICardIndexControl
+    {
+        ICardIndexGrid Grid { get; }
+    }
+}
