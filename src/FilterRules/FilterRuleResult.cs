@@ -22,7 +22,7 @@ namespace Sage.PL.App.Interfaces.FilterRules
         /// </summary>
         /// <param name="wasApplied">Flaga informująca, czy przekazany filtr/filtry został zastosowany do danych.</param>
         /// <param name="result">Wynik wykonania filtrowania (filtrowane dane).</param>
-        protected internal FilterRuleResult(bool wasApplied, IEnumerable<TFilterItem> result) : base(wasApplied, result) { }
+        protected internal FilterRuleResult(bool wasApplied, IEnumerable<TFilterItem> result) : base(wasApplied, result ?? new List<TFilterItem>(0).AsReadOnly()) { }
     }
 
     /// <summary>

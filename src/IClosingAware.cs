@@ -1,0 +1,6 @@
+namespace Sage.PL.App.Interfaces
+{
+    public interface IClosingAware
+    {
+    }
+}
