@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.Threading;
 using System.Threading.Tasks;
 using Sage.PL.App.Interfaces.Enums;
 using Sage.PL.App.Interfaces.Operations;
@@ -52,20 +51,21 @@ namespace Sage.PL.App.Interfaces.Tests
         }
 
         [Fact]
-        public void Accumulate_EndsAfterOneQuietStep_AndAtOnceForZero()
+        public async Task Accumulate_EndsAfterOneQuietStep_AndAtOnceForZero()
         {
             var buffer = new RequestBuffer();
-            Assert.True(buffer.Accumulate(TimeSpan.Zero).Wait(5000));
+            var zero = buffer.Accumulate(TimeSpan.Zero);
+            Assert.Same(zero, await Task.WhenAny(zero, Task.Delay(5000)));
 
             var watch = Stopwatch.StartNew();
             Task waiting = buffer.Accumulate(TimeSpan.FromMilliseconds(500));
             while (watch.ElapsedMilliseconds < 1500)
             {
                 buffer.Register();
-                Thread.Sleep(50);
+                await Task.Delay(50);
             }
             Assert.False(waiting.IsCompleted);
-            Assert.True(waiting.Wait(10000));
+            Assert.Same(waiting, await Task.WhenAny(waiting, Task.Delay(10000)));
             Assert.True(watch.ElapsedMilliseconds >= 1800);
         }
 
