@@ -45,6 +45,7 @@ namespace Sage.PL.App.Interfaces
 
         public virtual string ProductNameWithLineAndCompany => string.Join(" ", new string[]
         {
+            this.CompanyName,
             this.ProductNameWithLine,
         });
 

@@ -27,12 +27,15 @@ namespace Sage.PL.App.Interfaces
         {
             try
             {
-                if (null != Process.GetCurrentProcess().MainModule)
+                using (var process = Process.GetCurrentProcess())
                 {
-                    var fileVersionInfo = Process.GetCurrentProcess().MainModule.FileVersionInfo;
-                    if (null != fileVersionInfo && false == string.IsNullOrEmpty(fileVersionInfo.FileName))
+                    if (null != process.MainModule)
                     {
-                        return fileVersionInfo;
+                        var fileVersionInfo = process.MainModule.FileVersionInfo;
+                        if (null != fileVersionInfo && false == string.IsNullOrEmpty(fileVersionInfo.FileName))
+                        {
+                            return fileVersionInfo;
+                        }
                     }
                 }
             }

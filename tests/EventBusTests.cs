@@ -102,16 +102,21 @@ namespace Sage.PL.App.Interfaces.Tests
         }
 
         [Fact]
-        public void Dispose_TakesHandlersOffTheSharedOuterAggregator()
+        public void Dispose_TakesHandlersOffTheSharedAggregators()
         {
             var manager = EventPubSubManager.Create(this.shell);
+            manager.ClaimOwnership();
             var clone = manager.Clone();
             this.Listen(manager, "manager", EventPubSubScope.Outer);
+            this.Listen(manager, "manager", EventPubSubScope.Inner);
+            this.Listen(manager, "manager", EventPubSubScope.Owner);
             this.Listen(clone, "clone", EventPubSubScope.Outer);
 
             manager.Dispose();
             this.PublishOnShell(1);
             manager.Publish(2, EventPubSubScope.Outer);
+            clone.Publish(3, EventPubSubScope.Inner);
+            clone.Publish(4, EventPubSubScope.Owner);
 
             Assert.Equal(new[] { "clone1" }, this.received);
             Assert.Null(manager.Clone());

@@ -45,6 +45,7 @@ namespace Sage.PL.App.Interfaces.Tests
 
             Assert.Equal(lineName, info.ProductLineName);
             Assert.Equal(lineName + " Orders", info.ProductNameWithLine);
+            Assert.Equal(info.CompanyName + " " + lineName + " Orders", info.ProductNameWithLineAndCompany);
         }
 
         [Fact]

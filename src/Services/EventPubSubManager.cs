@@ -190,9 +190,8 @@ namespace Sage.PL.App.Interfaces.Services
         }
 
         /// <summary>
-        /// Outer is unsubscribed before it is disposed because EventPubSubService.Dispose only
-        /// drops its tokens, and handlers left on an aggregator shared with other objects would
-        /// keep firing.
+        /// Each service's Dispose takes this instance's handlers off its aggregator; handlers
+        /// registered through clones stay.
         /// </summary>
         protected virtual void Dispose(bool disposing)
         {
@@ -200,8 +199,6 @@ namespace Sage.PL.App.Interfaces.Services
             {
                 if (disposing)
                 {
-                    // Owner and inner are disposed without unsubscribing; their handlers stay on
-                    // aggregators that clones may still share.
                     owner_?.Dispose();
                     inner_.Dispose();
                     outer_.Unsubscribe();
@@ -242,10 +239,11 @@ namespace Sage.PL.App.Interfaces.Services
                 }
             }
             /// <summary>
-            /// Only forgets the token; the handler stays subscribed on the event.
+            /// Takes the handler off the event and forgets the token.
             /// </summary>
             public void Dispose()
             {
+                Unsubscribe();
                 Event = null;
                 Token = null;
             }
@@ -328,8 +326,7 @@ namespace Sage.PL.App.Interfaces.Services
         }
 
         /// <summary>
-        /// Subscriptions are not removed from the aggregator here; call Unsubscribe first if the
-        /// handlers must stop.
+        /// Removes this service's subscriptions from the aggregator; those of clones stay.
         /// </summary>
         protected virtual void Dispose(bool disposing)
         {
