@@ -29,9 +29,10 @@ namespace Sage.PL.App.Interfaces
             {
                 using (var process = Process.GetCurrentProcess())
                 {
-                    if (null != process.MainModule)
+                    var mainModule = process.MainModule;
+                    if (null != mainModule)
                     {
-                        var fileVersionInfo = process.MainModule.FileVersionInfo;
+                        var fileVersionInfo = mainModule.FileVersionInfo;
                         if (null != fileVersionInfo && false == string.IsNullOrEmpty(fileVersionInfo.FileName))
                         {
                             return fileVersionInfo;
