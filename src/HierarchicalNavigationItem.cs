@@ -16,7 +16,7 @@ namespace Sage.PL.App.Interfaces
         /// The delegates are wrapped in a SimpleCommand, and uniqueKey is passed on unchanged.
         /// </summary>
         public HierarchicalNavigationItem(string title, Action execute, Func<bool> canExecute, Func<bool> isVisible = null, string uniqueKey = null)
-            : this(title, (ICommand)new SimpleCommand(execute, canExecute), isVisible, uniqueKey)
+            : this(title, new SimpleCommand(execute, canExecute), isVisible, uniqueKey)
         { }
 
         public HierarchicalNavigationItem(string title, ICommand command, Func<bool> isVisible = null, string uniqueKey = null)

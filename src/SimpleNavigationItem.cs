@@ -17,7 +17,7 @@ namespace Sage.PL.App.Interfaces
         private readonly ICommand navigateCommand;
         private bool isActive;
         public SimpleNavigationItem(string title, Action execute, Func<bool> canExecute, Func<bool> isVisible = null, string uniqueKey = null)
-            : this(title, (ICommand)new SimpleCommand(execute, canExecute), isVisible)
+            : this(title, new SimpleCommand(execute, canExecute), isVisible)
         {
             this.UniqueKey = uniqueKey;
         }
