@@ -29,14 +29,10 @@ namespace Sage.PL.App.Interfaces
             {
                 using (var process = Process.GetCurrentProcess())
                 {
-                    var mainModule = process.MainModule;
-                    if (null != mainModule)
+                    var fileVersionInfo = process.MainModule?.FileVersionInfo;
+                    if (null != fileVersionInfo && false == string.IsNullOrEmpty(fileVersionInfo.FileName))
                     {
-                        var fileVersionInfo = mainModule.FileVersionInfo;
-                        if (null != fileVersionInfo && false == string.IsNullOrEmpty(fileVersionInfo.FileName))
-                        {
-                            return fileVersionInfo;
-                        }
+                        return fileVersionInfo;
                     }
                 }
             }
