@@ -201,7 +201,6 @@ namespace Sage.PL.App.Interfaces.Services
                 {
                     owner_?.Dispose();
                     inner_.Dispose();
-                    outer_.Unsubscribe();
                     outer_.Dispose();
                 }
 
